@@ -94,13 +94,13 @@ public class Utility
     }
 
     /// <summary>
-    /// The box is built from the collider's center and size alone, without the transform's position
-    /// or scale.
+    /// The box is the collider's, with its center offset from the transform's position; the scale
+    /// is not applied.
     /// </summary>
     public static Bounds GetColider2DBounds(Transform obj)
     {
         BoxCollider2D component = obj.GetComponent<BoxCollider2D>();
-        Bounds result = new Bounds(component.center, component.size);
+        Bounds result = new Bounds(obj.position + (Vector3)component.center, component.size);
         return result;
     }
 
