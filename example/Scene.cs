@@ -30,7 +30,7 @@ public static class Scene
         {
             GameObject icon = Make(name, icons);
             icon.AddComponent<SpriteRenderer>();
-            Make("label", icon.transform).AddComponent<TextMesh>().text = name;
+            Make("label", icon.transform).AddComponent<TextMesh>();
         }
 
         GameObject tutorial = Make("tutorial", null);
