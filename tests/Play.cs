@@ -46,10 +46,23 @@ public static class Play
         return output.ToString();
     }
 
-    /// <summary>Ends a round and plays the game-over animation and every star, so that its buttons answer.</summary>
-    public static string EndRound(int score)
+    /// <summary>Plays the game-over animation and every star, so that its buttons answer.</summary>
+    public static void Animate()
     {
-        return Run("end " + score, "event screens/GameOver OnEndAnimation show", "event " + Over + "star/active/star0 EndAnimation", "event " + Over + "star/active/star1 EndAnimation", "event " + Over + "star/active/star2 EndAnimation");
+        Run("event screens/GameOver OnEndAnimation show", "event " + Over + "star/active/star0 EndAnimation", "event " + Over + "star/active/star1 EndAnimation", "event " + Over + "star/active/star2 EndAnimation");
+    }
+
+    public static void EndRound(int score)
+    {
+        Run("end " + score);
+        Animate();
+    }
+
+    /// <summary>One frame with one touch.</summary>
+    public static void Frame(TouchPhase phase, float x, float y)
+    {
+        Input.touches = new[] { new Touch { phase = phase, position = new Vector2(x, y) } };
+        Engine.Frame();
     }
 
     public static string Text(string path) => Scene.Find(path).GetComponent<TextMesh>().text;
