@@ -71,9 +71,15 @@ public static class Commands
     {
         foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Stationary, TouchPhase.Ended })
         {
-            Input.touches = new[] { new Touch { phase = phase, position = new Vector2(x, y) } };
-            Engine.Frame();
+            Frame(phase, x, y);
         }
+        Engine.Frame();
+    }
+
+    /// <summary>One frame with one touch.</summary>
+    public static void Frame(TouchPhase phase, float x, float y)
+    {
+        Input.touches = new[] { new Touch { phase = phase, position = new Vector2(x, y) } };
         Engine.Frame();
     }
 

@@ -58,13 +58,6 @@ public static class Play
         Animate();
     }
 
-    /// <summary>One frame with one touch.</summary>
-    public static void Frame(TouchPhase phase, float x, float y)
-    {
-        Input.touches = new[] { new Touch { phase = phase, position = new Vector2(x, y) } };
-        Engine.Frame();
-    }
-
     public static string Text(string path) => Scene.Find(path).GetComponent<TextMesh>().text;
 
     public static bool Active(string path) => Scene.Find(path).gameObject.activeInHierarchy;

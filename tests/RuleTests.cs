@@ -13,11 +13,11 @@ public class RuleTests
         Play.Start();
         Play.Run("end 30");
         Button rate = Scene.Find(Play.Over + "rate").GetComponent<Button>();
-        Play.Frame(TouchPhase.Began, 540, 1200);
+        Commands.Frame(TouchPhase.Began, 540, 1200);
         Assert.Equal(ButtonState.Down, rate.state);
-        Play.Frame(TouchPhase.Stationary, 540, 1200);
+        Commands.Frame(TouchPhase.Stationary, 540, 1200);
         Assert.Equal(ButtonState.Press, rate.state);
-        Play.Frame(TouchPhase.Ended, 10, 10);
+        Commands.Frame(TouchPhase.Ended, 10, 10);
         Engine.Frame();
         Assert.Equal(ButtonState.Idle, rate.state);
         Input.mouseHeld = true;
