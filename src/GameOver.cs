@@ -172,7 +172,7 @@ public class GameOver : IScreen
         base.transform.FindChild("main").FindChild("cup").FindChild("cup" + cup)
             .gameObject.SetActive(value: true);
         textScore.text = GameManager.Instance.Score.ToString();
-        if ((bool)animater)
+        if (animater)
         {
             // The integer Range(0, 2) returns 0 or 1, so this fires either "show0" or "show1".
             int num = UnityEngine.Random.Range(0, 2) % 2;

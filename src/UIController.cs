@@ -74,7 +74,7 @@ public class UIController : MonoBehaviour
         foreach (Transform item in icon)
         {
             SpriteRenderer component = item.GetComponent<SpriteRenderer>();
-            if ((bool)component)
+            if (component)
             {
                 color = component.color;
                 color.a = 0.25f;
@@ -102,7 +102,7 @@ public class UIController : MonoBehaviour
         foreach (Transform item in icon)
         {
             SpriteRenderer component = item.GetComponent<SpriteRenderer>();
-            if ((bool)component)
+            if (component)
             {
                 color = component.color;
                 color.a = 1f;
@@ -186,7 +186,7 @@ public class UIController : MonoBehaviour
     /// </summary>
     public static void ActiveSpecialIcon(SpecialSkill specialSkill)
     {
-        if ((bool)Instance)
+        if (Instance)
         {
             Instance.activeSpecialIcon(specialSkill);
             Instance.activeEffect(specialSkill);
@@ -195,7 +195,7 @@ public class UIController : MonoBehaviour
 
     public static void DisableSpecialIcon(SpecialSkill specialSkill)
     {
-        if ((bool)Instance)
+        if (Instance)
         {
             Instance.disableSpecialIcon(specialSkill);
         }
@@ -203,7 +203,7 @@ public class UIController : MonoBehaviour
 
     public static void Reset()
     {
-        if ((bool)Instance)
+        if (Instance)
         {
             Instance._Reset();
         }

@@ -60,13 +60,13 @@ public class Utility
             for (int i = 0; i < Input.touchCount; i++)
             {
                 Touch touch = Input.GetTouch(i);
-                if (touch.phase == touchPhase && touch.position.x <= (float)(Screen.width >> 1))
+                if (touch.phase == touchPhase && touch.position.x <= (Screen.width >> 1))
                 {
                     return true;
                 }
             }
         }
-        else if (Input.GetMouseButtonDown(0) && Input.mousePosition.x <= (float)(Screen.width >> 1))
+        else if (Input.GetMouseButtonDown(0) && Input.mousePosition.x <= (Screen.width >> 1))
         {
             return true;
         }
@@ -80,13 +80,13 @@ public class Utility
             for (int i = 0; i < Input.touchCount; i++)
             {
                 Touch touch = Input.GetTouch(i);
-                if (touch.phase == touchPhase && touch.position.x >= (float)(Screen.width >> 1))
+                if (touch.phase == touchPhase && touch.position.x >= (Screen.width >> 1))
                 {
                     return true;
                 }
             }
         }
-        else if (Input.GetMouseButtonDown(0) && Input.mousePosition.x >= (float)(Screen.width >> 1))
+        else if (Input.GetMouseButtonDown(0) && Input.mousePosition.x >= (Screen.width >> 1))
         {
             return true;
         }
