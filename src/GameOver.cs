@@ -47,15 +47,15 @@ public class GameOver : IScreen
     {
         // Hides all three stars and cups so ScreenShow can turn on just the earned ones. This
         // relies on children named star0..star2 and cup0..cup2.
-        Transform transform = base.transform.FindChild("main").FindChild("star").FindChild("active");
+        Transform stars = base.transform.FindChild("main").FindChild("star").FindChild("active");
         for (int i = 0; i < 3; i++)
         {
-            transform.FindChild("star" + i).gameObject.SetActive(false);
+            stars.FindChild("star" + i).gameObject.SetActive(false);
         }
-        Transform transform2 = base.transform.FindChild("main").FindChild("cup");
+        Transform cups = base.transform.FindChild("main").FindChild("cup");
         for (int j = 0; j < 3; j++)
         {
-            transform2.FindChild("cup" + j).gameObject.SetActive(false);
+            cups.FindChild("cup" + j).gameObject.SetActive(false);
         }
     }
 
@@ -175,8 +175,7 @@ public class GameOver : IScreen
         if (animater)
         {
             // The integer Range(0, 2) returns 0 or 1, so this fires either "show0" or "show1".
-            int num = UnityEngine.Random.Range(0, 2) % 2;
-            animater.SetTrigger("show" + num);
+            animater.SetTrigger("show" + UnityEngine.Random.Range(0, 2) % 2);
         }
         SoundManager.Instance.PlayMusic(backgroundMusic, loop: false);
         GameCenter.GetInstance().PostScore(GameManager.Instance.Score);

@@ -50,17 +50,17 @@ public class Option : IScreen
             // The music is stopped before the flag flips, so both turning it on and turning it off
             // stop the current track. Nothing here restarts it.
             SoundManager.Instance.StopMusic();
-            Transform transform2 = base.transform.FindChild("main");
+            Transform transform = base.transform.FindChild("main");
             SoundManager.EnableMusic = !SoundManager.EnableMusic;
-            transform2.FindChild("music").FindChild("disable").gameObject.SetActive(!SoundManager.EnableMusic);
+            transform.FindChild("music").FindChild("disable").gameObject.SetActive(!SoundManager.EnableMusic);
             Main.SaveSetting();
             return;
         }
         if (btVibration.state == ButtonState.Release)
         {
-            Transform transform3 = base.transform.FindChild("main");
+            Transform transform = base.transform.FindChild("main");
             SoundManager.EnableVibration = !SoundManager.EnableVibration;
-            transform3.FindChild("vibration").FindChild("disable").gameObject.SetActive(!SoundManager.EnableVibration);
+            transform.FindChild("vibration").FindChild("disable").gameObject.SetActive(!SoundManager.EnableVibration);
             Main.SaveSetting();
         }
     }

@@ -73,19 +73,19 @@ public class UIController : MonoBehaviour
         icon.GetComponent<SpriteRenderer>().color = color;
         foreach (Transform item in icon)
         {
-            SpriteRenderer component = item.GetComponent<SpriteRenderer>();
-            if (component)
+            SpriteRenderer spriteRenderer = item.GetComponent<SpriteRenderer>();
+            if (spriteRenderer)
             {
-                color = component.color;
+                color = spriteRenderer.color;
                 color.a = 0.25f;
-                component.color = color;
+                spriteRenderer.color = color;
             }
             else
             {
-                TextMesh component2 = item.GetComponent<TextMesh>();
-                color = component2.color;
+                TextMesh textMesh = item.GetComponent<TextMesh>();
+                color = textMesh.color;
                 color.a = 0.25f;
-                component2.color = color;
+                textMesh.color = color;
             }
         }
     }
@@ -101,19 +101,19 @@ public class UIController : MonoBehaviour
         icon.GetComponent<SpriteRenderer>().color = color;
         foreach (Transform item in icon)
         {
-            SpriteRenderer component = item.GetComponent<SpriteRenderer>();
-            if (component)
+            SpriteRenderer spriteRenderer = item.GetComponent<SpriteRenderer>();
+            if (spriteRenderer)
             {
-                color = component.color;
+                color = spriteRenderer.color;
                 color.a = 1f;
-                component.color = color;
+                spriteRenderer.color = color;
             }
             else
             {
-                TextMesh component2 = item.GetComponent<TextMesh>();
-                color = component2.color;
+                TextMesh textMesh = item.GetComponent<TextMesh>();
+                color = textMesh.color;
                 color.a = 1f;
-                component2.color = color;
+                textMesh.color = color;
             }
         }
     }
@@ -166,16 +166,16 @@ public class UIController : MonoBehaviour
         {
             DisableSpecialIcon(item);
         }
-        Transform transform2 = base.transform.FindChild("effects");
-        foreach (Transform item2 in transform2)
+        Transform effects = base.transform.FindChild("effects");
+        foreach (Transform effect in effects)
         {
-            if (item2.name.Equals("special") || item2.name.Equals("full_energy_partical"))
+            if (effect.name.Equals("special") || effect.name.Equals("full_energy_partical"))
             {
-                item2.gameObject.SetActive(value: true);
+                effect.gameObject.SetActive(value: true);
             }
             else
             {
-                item2.gameObject.SetActive(value: false);
+                effect.gameObject.SetActive(value: false);
             }
         }
     }

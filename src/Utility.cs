@@ -18,8 +18,7 @@ public class Utility
     public static bool IsTouchedToObject(Transform obj, Vector3 pos)
     {
         pos.z = obj.position.z;
-        Bounds bounds = obj.renderer.bounds;
-        return bounds.Contains(pos);
+        return obj.renderer.bounds.Contains(pos);
     }
 
     /// <summary>
@@ -99,9 +98,8 @@ public class Utility
     /// </summary>
     public static Bounds GetColider2DBounds(Transform obj)
     {
-        BoxCollider2D component = obj.GetComponent<BoxCollider2D>();
-        Bounds result = new Bounds(obj.position + (Vector3)component.center, component.size);
-        return result;
+        BoxCollider2D collider = obj.GetComponent<BoxCollider2D>();
+        return new Bounds(obj.position + (Vector3)collider.center, collider.size);
     }
 
     /// <summary>
@@ -114,16 +112,12 @@ public class Utility
 
     public static bool ObjectCheckCollider2D(Transform obj1, Transform obj2)
     {
-        Bounds colider2DBounds = GetColider2DBounds(obj1);
-        Bounds colider2DBounds2 = GetColider2DBounds(obj2);
-        return colider2DBounds.Intersects(colider2DBounds2);
+        return GetColider2DBounds(obj1).Intersects(GetColider2DBounds(obj2));
     }
 
     public static bool ObjectColliderObject2D(Transform obj1, Transform obj2)
     {
-        Bounds bounds = obj1.renderer.bounds;
-        Bounds bounds2 = obj2.renderer.bounds;
-        return bounds.Intersects(bounds2);
+        return obj1.renderer.bounds.Intersects(obj2.renderer.bounds);
     }
 
     public static void StackTrace()
