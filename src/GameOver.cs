@@ -21,7 +21,7 @@ public class GameOver : IScreen
 
     private Button buttonRateGame;
 
-    private Button buttonCaptureScreen;
+    private Button buttonInvite;
 
     private TextMesh textScore;
 
@@ -72,7 +72,7 @@ public class GameOver : IScreen
         highScore = transform.FindChild("high_score");
         buttonFaceBook = transform.FindChild("facebook").GetComponent<Button>();
         buttonRateGame = transform.FindChild("rate").GetComponent<Button>();
-        buttonCaptureScreen = transform.FindChild("invite").GetComponent<Button>();
+        buttonInvite = transform.FindChild("invite").GetComponent<Button>();
     }
 
     protected override void ScreenUpdate()
@@ -139,7 +139,7 @@ public class GameOver : IScreen
         {
             Main.RateGame();
         }
-        else if (buttonCaptureScreen.state == ButtonState.Release)
+        else if (buttonInvite.state == ButtonState.Release)
         {
             FacebookManager.FacebookInviteFriend();
         }
