@@ -11,6 +11,6 @@ public enum SpecialSkill
     FrozzenEnergy = 2,
     x2 = 4,
     x3 = 8,
-    Energy = 0x10,
-    Miss = 0x20
+    Energy = 16,
+    Miss = 32
 }
