@@ -109,7 +109,7 @@ public static class Scene
     private static Transform AddScreen<T>(Transform screens, string name, params string[] buttons) where T : IScreen, new()
     {
         GameObject screen = Make(name, screens);
-        screen.SetActive(value: false);
+        screen.SetActive(false);
         screen.AddComponent<Animator>();
         screen.AddComponent<T>();
         Transform main = Make("main", screen.transform).transform;

@@ -155,11 +155,11 @@ public class GameOver : IScreen
         bestScore.text = "Best score: " + GameManager.Instance.HighScore;
         if (IsPlayHighScoreAnimation)
         {
-            highScore.gameObject.SetActive(value: true);
+            highScore.gameObject.SetActive(true);
         }
         else
         {
-            highScore.gameObject.SetActive(value: false);
+            highScore.gameObject.SetActive(false);
         }
         StarCount = 0;
         // At least one star is always animated. For example, GetStar() returning 0 still gives
@@ -170,7 +170,7 @@ public class GameOver : IScreen
         // 2, because only cup0..cup2 exist.
         int cup = GameBalance.GetCup(GameManager.Instance.HighScore);
         base.transform.FindChild("main").FindChild("cup").FindChild("cup" + cup)
-            .gameObject.SetActive(value: true);
+            .gameObject.SetActive(true);
         textScore.text = GameManager.Instance.Score.ToString();
         if (animater)
         {

@@ -30,14 +30,14 @@ public abstract class IScreen : MonoBehaviour
 
     public void Show()
     {
-        base.gameObject.SetActive(value: true);
+        base.gameObject.SetActive(true);
         ScreenShow();
     }
 
     public void Hide()
     {
         ScreenHide();
-        base.gameObject.SetActive(value: false);
+        base.gameObject.SetActive(false);
     }
 
     protected abstract void ScreenInit();

@@ -32,11 +32,11 @@ public class UIController : MonoBehaviour
         {
             if (item.name.Equals("special") || item.name.Equals("full_energy_partical"))
             {
-                item.gameObject.SetActive(value: true);
+                item.gameObject.SetActive(true);
             }
             else
             {
-                item.gameObject.SetActive(value: false);
+                item.gameObject.SetActive(false);
             }
         }
     }
@@ -171,11 +171,11 @@ public class UIController : MonoBehaviour
         {
             if (effect.name.Equals("special") || effect.name.Equals("full_energy_partical"))
             {
-                effect.gameObject.SetActive(value: true);
+                effect.gameObject.SetActive(true);
             }
             else
             {
-                effect.gameObject.SetActive(value: false);
+                effect.gameObject.SetActive(false);
             }
         }
     }
@@ -214,32 +214,32 @@ public class UIController : MonoBehaviour
         Transform transform = base.transform.FindChild("effects");
         if ((specialSkill & SpecialSkill.FrozzenEnergy) != 0)
         {
-            transform.FindChild("frozzen_energy").gameObject.SetActive(value: true);
+            transform.FindChild("frozzen_energy").gameObject.SetActive(true);
         }
         if ((specialSkill & SpecialSkill.x2) != 0)
         {
-            transform.FindChild("x2").gameObject.SetActive(value: true);
+            transform.FindChild("x2").gameObject.SetActive(true);
         }
         if ((specialSkill & SpecialSkill.x3) != 0)
         {
-            transform.FindChild("x3").gameObject.SetActive(value: true);
+            transform.FindChild("x3").gameObject.SetActive(true);
         }
         if ((specialSkill & SpecialSkill.Energy) != 0)
         {
-            transform.FindChild("full_energy").gameObject.SetActive(value: true);
+            transform.FindChild("full_energy").gameObject.SetActive(true);
             // This Play works because Start and _Reset keep full_energy_partical active.
             transform.FindChild("full_energy_partical").particleSystem.Play();
         }
         if ((specialSkill & SpecialSkill.Miss) != 0)
         {
-            transform.FindChild("miss").gameObject.SetActive(value: true);
+            transform.FindChild("miss").gameObject.SetActive(true);
         }
         // Any value without the Miss bit plays the special burst and shows "color". For example,
         // x2|Energy triggers both blocks above and this one.
         if ((specialSkill & SpecialSkill.Miss) == 0)
         {
             transform.FindChild("special").GetComponent<ParticleSystem>().Play();
-            transform.FindChild("color").gameObject.SetActive(value: true);
+            transform.FindChild("color").gameObject.SetActive(true);
         }
     }
 }

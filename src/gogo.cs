@@ -28,12 +28,12 @@ public class gogo : MonoBehaviour
 
     public void EndAnimation()
     {
-        base.gameObject.SetActive(value: false);
+        base.gameObject.SetActive(false);
     }
 
     public void Active()
     {
-        base.gameObject.SetActive(value: true);
+        base.gameObject.SetActive(true);
     }
 
     public void SetTutorialStep(Tutorial.TutorialStep step)

@@ -11,7 +11,7 @@ public class star : MonoBehaviour
     public void Active()
     {
         isFinish = false;
-        base.gameObject.SetActive(value: true);
+        base.gameObject.SetActive(true);
         GetComponent<Animator>().SetTrigger("active");
     }
 
